@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public delegate void EventHandlerFunction();
+public delegate void DataEventHandlerFunction(CEvent e);
+
+public interface IDispatcher
+{
+	/* overloaded methods */
+    void addEventListener(string eventName, EventHandlerFunction handler);
+    void addEventListener(int eventID, EventHandlerFunction handler);
+
+    void addEventListener(string eventName, DataEventHandlerFunction handler);
+    void addEventListener(int eventID, DataEventHandlerFunction handler);
+
+    /* overloaded methods */
+    void removeEventListener(string eventName, EventHandlerFunction handler);
+    void removeEventListener(int eventID, EventHandlerFunction handler);
+
+    void removeEventListener(string eventName, DataEventHandlerFunction handler);
+    void removeEventListener(int eventID, DataEventHandlerFunction handler);
+
+    /* overloaded functions */
+    void dispatchEvent(int eventID);
+    void dispatchEvent(int eventID, object data);
+    
+    void dispatchEvent(string eventName);
+    void dispatchEvent(string eventName, object data);
+	
+	/* general dispatcher with short names */
+	void dispatch(int eventID);
+    void dispatch(int eventID, object data);
+    
+    void dispatch(string eventName);
+    void dispatch(string eventName, object data);
+	
+	/* Removes all listeners */
+	void clearEvents();
+}
