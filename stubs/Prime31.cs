@@ -16,7 +16,6 @@ namespace Prime31
 
 	public class GoogleSkuInfo
 	{
-		public string productId;
 	}
 
 	public static class GoogleIABManager

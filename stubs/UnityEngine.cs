@@ -60,10 +60,6 @@ namespace UnityEngine
 		public static Object Instantiate (Object original) {
 				return ((GameObject)original).Copy (null);
 		}
-
-		public override string ToString () {
-				return name;
-		}
 	}
 
 	public class GameObject : Object
@@ -181,10 +177,6 @@ namespace UnityEngine
 
 		public T GetComponent<T> () where T : Component {
 				return gameObject.GetComponent<T> ();
-		}
-
-		public void SendMessage (string methodName, object value = null) {
-				gameObject.SendMessage (methodName, value);
 		}
 
 		internal Component Clone () {
@@ -347,7 +339,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration }
 
 	/// <summary>
 	/// No physics: it keeps what is set on it and adds up the forces and torques applied.
@@ -408,9 +400,9 @@ namespace UnityEngine
 		}
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
-	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, IPhonePlayer, LinuxPlayer }
 
 	public static class Application
 	{
@@ -440,7 +432,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved }
 
 	public struct Touch
 	{
@@ -448,7 +440,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	/// <summary>
 	/// What the player presses: the host sets it before a frame. Presses, keys and touches last
@@ -502,13 +494,7 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect (float x, float y, float width, float height) {
-				this.x = x;
-				this.y = y;
-				this.width = width;
-				this.height = height;
 		}
 	}
 

@@ -120,10 +120,6 @@ namespace UnityEngine
 		static float Degrees (double radians) {
 				return ((float)(radians * Mathf.Rad2Deg) + 360) % 360;
 		}
-
-		public override string ToString () {
-				return eulerAngles.ToString ();
-		}
 	}
 
 	public static class Mathf
