@@ -24,6 +24,7 @@ namespace UnityEngine
 		public static void Frame (float seconds) {
 				Time.deltaTime = seconds * Time.timeScale;
 				Time.time += Time.deltaTime;
+				GUI.lastLabel = null;
 				foreach (MonoBehaviour b in Behaviours ()) {
 						if (!b.started && b.isActiveAndEnabled) {
 								b.started = true;
@@ -498,6 +499,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// It keeps the last label drawn in the frame.
+	/// </summary>
 	public static class GUI
 	{
 		public static string lastLabel;
