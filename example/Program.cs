@@ -47,12 +47,15 @@ public static class Program {
 						}).ToArray ();
 						break;
 				case "mouse":
-						if (rest [0] == "up")
+						if (rest [0] == "up") {
 								Input.ReleaseMouse ();
-						else if (Input.GetMouseButton (int.Parse (rest [0])))
-								Input.mousePosition = new Vector3 (Number (rest [1]), Number (rest [2]), 0);
+								break;
+						}
+						Vector3 at = new Vector3 (Number (rest [1]), Number (rest [2]), 0);
+						if (Input.GetMouseButton (int.Parse (rest [0])))
+								Input.mousePosition = at;
 						else
-								Input.PressMouse (int.Parse (rest [0]), new Vector3 (Number (rest [1]), Number (rest [2]), 0));
+								Input.PressMouse (int.Parse (rest [0]), at);
 						break;
 				case "key":
 						Input.keyDown = (KeyCode)Enum.Parse (typeof(KeyCode), rest [0]);
