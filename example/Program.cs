@@ -120,6 +120,7 @@ public static class Program {
 								: c is AudioSource ? "audio " + (((AudioSource)c).isPlaying ? "playing" : "stopped")
 								: c is Animation ? "animation " + ((Animation)c).clip
 								: c is Rigidbody ? "rigidbody force " + ((Rigidbody)c).force + ", torque " + ((Rigidbody)c).torque
+								: c is ChangeTexture ? "ChangeTexture textures " + string.Join (", ", ChangeTexture.SteeringTextures.Select (t => t.name)) + ", control " + ((ChangeTexture)c).control
 								: c is Behaviour ? c.GetType ().Name + (((Behaviour)c).enabled ? string.Empty : " (disabled)")
 								: null;
 						if (line != null)

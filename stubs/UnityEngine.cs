@@ -367,10 +367,10 @@ namespace UnityEngine
 	public static class Resources
 	{
 		/// <summary>
-		/// A Texture2D named after each file in Resources/path under the working directory.
+		/// A Texture2D named after each file in Resources/path beside the program.
 		/// </summary>
 		public static Object[] LoadAll (string path, Type systemTypeInstance) {
-				string folder = Path.Combine ("Resources", path);
+				string folder = Path.Combine (AppContext.BaseDirectory, "Resources", path);
 				if (!Directory.Exists (folder))
 						return new Object[0];
 				return Directory.GetFiles (folder).OrderBy (f => f).Select (f => new Texture2D { name = Path.GetFileNameWithoutExtension (f) }).ToArray ();

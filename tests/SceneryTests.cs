@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -92,17 +91,10 @@ public class SceneryTests : Play {
 				Near (0.625f, GameObject.Find ("Tute").transform.localPosition.y);
 				Engine.Frame (0.5f);
 				Near (-0.625f, GameObject.Find ("Tute").transform.localPosition.y);
-				Directory.CreateDirectory ("Resources/gui");
-				File.WriteAllText ("Resources/gui/steering.png", string.Empty);
-				File.WriteAllText ("Resources/gui/tilt.png", string.Empty);
 				PlayerPrefs.SetInt ("Controls", 1);
-				try {
-						Load (2);
-						Assert.Equal (new[] { "steering", "tilt" }, ChangeTexture.SteeringTextures.Select (t => t.name));
-						Assert.Equal (1, Get<ChangeTexture> ("Controls").control);
-				} finally {
-						Directory.Delete ("Resources", true);
-				}
+				Load (2);
+				Assert.Equal (new[] { "steering", "tilt" }, ChangeTexture.SteeringTextures.Select (t => t.name));
+				Assert.Equal (1, Get<ChangeTexture> ("Controls").control);
 		}
 
 		[Fact]
