@@ -39,11 +39,13 @@ public static class Scenes {
 		}
 
 		static void LevelSelect () {
+				GameObject camera = Make ("Main Camera", null);
+				camera.transform.position = new Vector3 (0, 2, -10);
+				camera.AddComponent<Camera> ();
+				camera.AddComponent<AudioSource> ();
+				camera.AddComponent<CameraRotate> ().target = Make ("Car", null).transform;
 				GameObject root = Make ("LevelSelection", null);
-				root.transform.position = new Vector3 (0, 2, -10);
-				root.AddComponent<Camera> ();
 				root.AddComponent<AudioSource> ();
-				root.AddComponent<CameraRotate> ().target = Make ("Car", null).transform;
 				LevelSelection selection = root.AddComponent<LevelSelection> ();
 				selection.ScreenSprites = Sprites (root, "Page 1", "Page 2", "Page 3", "Page 4");
 				selection.Grid = Make ("UIGrid", root);

@@ -27,7 +27,7 @@ public class LevelSelectionTests : Play {
 				string[] taps = { "OnPrevious", "OnNext", "OnNext", "OnNext", "OnNext", "OnPrevious" };
 				for (int i = 0; i < taps.Length; i++) {
 						Tap ("LevelSelection", taps [i]);
-						grid [i] = GameObject.Find ("UIGrid").transform.localPosition.x;
+						grid [i] = GameObject.Find ("UIGrid").transform.position.x;
 						pages [i] = Enumerable.Range (1, 4).Select (p => Get<UISprite> ("Page " + p).enabled).ToArray ();
 				}
 				Assert.Equal (new[] { 133f, -478f, -975f, -1471f, -1471f, -975f }, grid);

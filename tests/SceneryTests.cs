@@ -22,16 +22,17 @@ public class SceneryTests : Play {
 				Engine.Frame (1);
 				Assert.False (camera.audio.isPlaying);
 				Load (1);
-				Transform selection = GameObject.Find ("LevelSelection").transform;
-				Vector3 from = selection.position;
+				camera = GameObject.Find ("Main Camera").transform;
+				Vector3 from = camera.position;
 				Engine.Frame (1);
-				Vector3 step = selection.position - from;
+				Vector3 step = camera.position - from;
 				Near (5, (float)System.Math.Sqrt (step.x * step.x + step.y * step.y + step.z * step.z));
 				Near (0, step.x * from.x + step.y * from.y + step.z * from.z);
-				Assert.False (selection.audio.isPlaying);
+				Assert.False (camera.audio.isPlaying);
 				PlayerPrefs.SetInt ("SOUND", 1);
 				Engine.Frame (1);
-				Assert.True (selection.audio.isPlaying);
+				Assert.True (camera.audio.isPlaying);
+				Assert.True (GameObject.Find ("LevelSelection").audio.isPlaying);
 		}
 
 		[Fact]
