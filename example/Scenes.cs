@@ -28,22 +28,14 @@ public static class Scenes {
 				gui.ControlSprites = Sprites (gui.SettingObject, "Steering", "Tilt", "Steering Check", "Tilt Check");
 				Make<Tute> ("Tute", gui.SettingObject);
 				gui.StoreObject = Store (menu);
-				GameObject camera = Make ("Main Camera", null);
-				camera.transform.position = new Vector3 (0, 3, -10);
-				camera.AddComponent<Camera> ();
-				camera.AddComponent<AudioSource> ();
-				camera.AddComponent<CameraClass> ().target = Make ("Car", null);
+				MusicCamera (new Vector3 (0, 3, -10)).AddComponent<CameraClass> ().target = Make ("Car", null);
 				GameObject fan = Make ("Fan", null);
 				fan.AddComponent<Animation> ();
 				fan.AddComponent<animatefan> ();
 		}
 
 		static void LevelSelect () {
-				GameObject camera = Make ("Main Camera", null);
-				camera.transform.position = new Vector3 (0, 2, -10);
-				camera.AddComponent<Camera> ();
-				camera.AddComponent<AudioSource> ();
-				camera.AddComponent<CameraRotate> ().target = Make ("Car", null).transform;
+				MusicCamera (new Vector3 (0, 2, -10)).AddComponent<CameraRotate> ().target = Make ("Car", null).transform;
 				GameObject root = Make ("LevelSelection", null);
 				root.AddComponent<AudioSource> ();
 				LevelSelection selection = root.AddComponent<LevelSelection> ();
@@ -88,6 +80,17 @@ public static class Scenes {
 				orbit.pinchSpeed = 1;
 				camera.AddComponent<MoveCamera> ();
 				Make<ShareOption> ("ShareOptions", null);
+		}
+
+		/// <summary>
+		/// The camera of the menu and the level selection, with the music; its script circles the car.
+		/// </summary>
+		static GameObject MusicCamera (Vector3 at) {
+				GameObject camera = Make ("Main Camera", null);
+				camera.transform.position = at;
+				camera.AddComponent<Camera> ();
+				camera.AddComponent<AudioSource> ();
+				return camera;
 		}
 
 		static GameObject Store (GameObject parent) {
