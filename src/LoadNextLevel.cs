@@ -25,15 +25,15 @@ public class LoadNextLevel : MonoBehaviour {
 				if (ScoreCounter.seconds < 10 && ScoreCounter.minutes == 0) {
 						recentScore = "0" + ScoreCounter.minutes + ".0" + ScoreCounter.seconds;
 				} else if (ScoreCounter.seconds % 10 == 0 && ScoreCounter.minutes < 10) {
-						recentScore = "0" + ScoreCounter.minutes + "." + ScoreCounter.seconds + string.Empty;
+						recentScore = "0" + ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
 				} else if (ScoreCounter.seconds % 10 == 0) {
-						recentScore = "0" + ScoreCounter.minutes + "." + ScoreCounter.seconds;
+						recentScore = string.Empty + ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
 				} else if (ScoreCounter.minutes < 10 && ScoreCounter.seconds < 10) {
 						recentScore = "0" + ScoreCounter.minutes + ".0" + ScoreCounter.seconds;
 				} else if (ScoreCounter.minutes < 10) {
 						recentScore = "0" + ScoreCounter.minutes + "." + ScoreCounter.seconds;
 				} else {
-						recentScore = string.Empty + ScoreCounter.minutes + "." + ScoreCounter.seconds;
+						recentScore = string.Empty + ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
 				}
 				// The counters are cleared only after recentScore is built from them.
 				ScoreCounter.minutes = 0;
