@@ -27,13 +27,13 @@ public class LoadNextLevel : MonoBehaviour {
 				} else if (ScoreCounter.seconds % 10 == 0 && ScoreCounter.minutes < 10) {
 						recentScore = "0" + ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
 				} else if (ScoreCounter.seconds % 10 == 0) {
-						recentScore = string.Empty + ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
+						recentScore = ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
 				} else if (ScoreCounter.minutes < 10 && ScoreCounter.seconds < 10) {
 						recentScore = "0" + ScoreCounter.minutes + ".0" + ScoreCounter.seconds;
 				} else if (ScoreCounter.minutes < 10) {
 						recentScore = "0" + ScoreCounter.minutes + "." + ScoreCounter.seconds;
 				} else {
-						recentScore = string.Empty + ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
+						recentScore = ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
 				}
 				// The counters are cleared only after recentScore is built from them.
 				ScoreCounter.minutes = 0;
