@@ -103,8 +103,7 @@ void OnEnable()
 		Time.timeScale= 1;
 		// Levels follow one another in build order, so the next level is simply the next scene
 		// index.
-		int NextLevelValue= Application.loadedLevel+1;
-		Application.LoadLevel(NextLevelValue);
+		Application.LoadLevel(Application.loadedLevel+1);
 
 	
 		

@@ -16,8 +16,7 @@ public class PauseManager : MonoBehaviour {
 		void Restart() {
 				Time.timeScale = 1;
 				gameObject.SetActive (false);
-				int currentlevel = Application.loadedLevel;
-				Application.LoadLevel (currentlevel);
+				Application.LoadLevel (Application.loadedLevel);
 		}
 
 		void MainMenu() {

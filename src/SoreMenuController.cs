@@ -424,8 +424,7 @@ public class SoreMenuController : MonoBehaviour {
 		Debug.Log( "consumePurchaseSucceededEvent: " + purchase );
 		
 		if (purchase.productId == "com.beachparking.qickrepair") {
-			int Health=PlayerPrefs.GetInt("QuickRepair");
-			PlayerPrefs.SetInt ("QuickRepair",Health+5);
+			PlayerPrefs.SetInt ("QuickRepair",PlayerPrefs.GetInt("QuickRepair")+5);
 			if (InGame.InGameRepir) {
 				Time.timeScale = 1;
 				InGame.InGameRepir = false;	
