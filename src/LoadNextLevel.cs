@@ -24,10 +24,6 @@ public class LoadNextLevel : MonoBehaviour {
 				// 12.45.
 				if (ScoreCounter.seconds < 10 && ScoreCounter.minutes == 0) {
 						recentScore = "0" + ScoreCounter.minutes + ".0" + ScoreCounter.seconds;
-				} else if (ScoreCounter.seconds % 10 == 0 && ScoreCounter.minutes < 10) {
-						recentScore = "0" + ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
-				} else if (ScoreCounter.seconds % 10 == 0) {
-						recentScore = ScoreCounter.minutes + "." + ScoreCounter.seconds.ToString ("00");
 				} else if (ScoreCounter.minutes < 10 && ScoreCounter.seconds < 10) {
 						recentScore = "0" + ScoreCounter.minutes + ".0" + ScoreCounter.seconds;
 				} else if (ScoreCounter.minutes < 10) {
